@@ -1,0 +1,156 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Reflection;
+
+[assembly: AssemblyVersion("1.0.0.1")]
+
+namespace JalteTro.ImageView.Properties
+{
+	[DebuggerNonUserCode]
+	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+	internal class Resources
+	{
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		private static global::System.Globalization.CultureInfo resourceCulture;
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static global::System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if (resourceMan == null)
+				{
+					resourceMan = new global::System.Resources.ResourceManager("JalteTro.ImageView.Properties.Resources", typeof(Resources).Assembly);
+				}
+				return resourceMan;
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static global::System.Globalization.CultureInfo Culture
+		{
+			get
+			{
+				return resourceCulture;
+			}
+			set
+			{
+				resourceCulture = value;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap delete
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("delete", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static byte[] Explain
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("Explain", resourceCulture);
+				return (byte[])@object;
+			}
+		}
+
+		internal static global::System.Drawing.Icon imageapp
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("imageapp", resourceCulture);
+				return (global::System.Drawing.Icon)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap leftTurn
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("leftTurn", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap next
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("next", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap open
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("open", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap pictureLink
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("pictureLink", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap print
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("print", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap refresh
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("refresh", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap reverse
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("reverse", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap rightTurn
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("rightTurn", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap save
+		{
+			get
+			{
+				object @object = ResourceManager.GetObject("save", resourceCulture);
+				return (global::System.Drawing.Bitmap)@object;
+			}
+		}
+
+		internal Resources()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+
+namespace JalteTro.ImageView.Properties
+{
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+	internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+	{
+		private static Settings defaultInstance = (Settings)global::System.Configuration.SettingsBase.Synchronized(new Settings());
+
+		public static Settings Default => defaultInstance;
+
+		public Settings()
+		{
+		}
+	}
+}
