@@ -79,7 +79,7 @@ namespace JalteTro.ImageView
                 size = new Size((int)(size.Width * scale), (int)(size.Height * scale));
             }
             this.PlaceImageBox(size);
-            this.imageBox1.Focus();
+            this.ActiveControl = this.imageBox1;
         }
 
         /// <summary>
@@ -89,8 +89,7 @@ namespace JalteTro.ImageView
         private void PlaceImageBox(Size size)
         {
             int top = this.toolStrip1.Height;
-            this.imageBox1.Size = size;
-            this.imageBox1.Location = new Point((this.ClientSize.Width - size.Width) / 2, top + (this.ClientSize.Height - top - size.Height) / 2);
+            this.imageBox1.Bounds = new Rectangle(new Point((this.ClientSize.Width - size.Width) / 2, top + (this.ClientSize.Height - top - size.Height) / 2), size);
         }
 
         /// <summary>

@@ -110,6 +110,7 @@ namespace JalteTro.ImageView
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             if (this.Parent != null)
             {
                 if (this.m_Size != Size.Empty)

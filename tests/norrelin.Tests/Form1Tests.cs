@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -69,6 +70,56 @@ namespace JalteTro.ImageView.Tests
         }
     }
 
+    public class ImageBoxJobTests
+    {
+        [Fact]
+        public void ZoomsWithPlusAndMinus()
+        {
+            string dir = Images.Folder("a.png");
+            using (Form1 form = new Form1(new[] { Path.Combine(dir, "a.png") }))
+            {
+                ImageBox box = Images.Box(form);
+                Images.Key(form, Keys.Add);
+                Assert.Equal(new Size(110, 110), box.Size);
+                Images.Key(form, Keys.OemMinus);
+                Assert.Equal(new Size(10, 10), box.Size);
+                //再缩小将为 0: 不变
+                Images.Key(form, Keys.Subtract);
+                Assert.Equal(new Size(10, 10), box.Size);
+            }
+        }
+
+        [Fact]
+        public void MovesWithUpAndDown()
+        {
+            string dir = Images.Folder("a.png");
+            using (Form1 form = new Form1(new[] { Path.Combine(dir, "a.png") }))
+            {
+                ImageBox box = Images.Box(form);
+                int y = box.Top;
+                Images.Key(form, Keys.Up);
+                Assert.Equal(y - 1, box.Top);
+                Images.Key(form, Keys.Down);
+                Images.Key(form, Keys.Down);
+                Assert.Equal(y + 1, box.Top);
+            }
+        }
+
+        [Fact]
+        public void ScreenshotIsShownButNotListed()
+        {
+            string dir = Images.Folder("a.png", "b.png");
+            using (Form1 form = new Form1(new[] { Path.Combine(dir, "a.png") }))
+            {
+                Images.Key(form, Keys.F12);
+                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Images.Box(form).Image.Size);
+                Assert.Equal("照片查看", form.Text);
+                Images.Click(form, "next");
+                Assert.Equal("2 of 2", Images.Label(form));
+            }
+        }
+    }
+
     static class Images
     {
         /// <summary>
@@ -96,6 +147,15 @@ namespace JalteTro.ImageView.Tests
         public static void Click(Form1 form, string name)
         {
             ((ToolStripButton)ToolStrip(form).Items[name]).PerformClick();
+        }
+
+        /// <summary>
+        /// 按键, 如同窗口收到
+        /// </summary>
+        public static void Key(Form1 form, Keys key)
+        {
+            Message msg = new Message();
+            typeof(Form1).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { msg, key });
         }
 
         public static string Label(Form1 form)

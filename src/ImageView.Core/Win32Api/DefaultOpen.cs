@@ -13,7 +13,7 @@ namespace JalteTro.ImageView
     {
         private const string ExtValuePrefix = "ext_value_prefix";
         private const string ExtSeparator = "ext_separator";
-        private const string CommandSubKey = "command_subkey";
+        private const string CommandSubKey = PathTextConst.AppReginsSubKey01 + @"\" + PathTextConst.AppReginsSubKey02 + @"\" + PathTextConst.AppReginsSubKey03;
 
         /// <summary>
         /// 写入注册表
