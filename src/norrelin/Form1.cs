@@ -122,7 +122,7 @@ namespace JalteTro.ImageView
         /// 删除当前图片, 显示其后的一张
         /// </summary>
         /// <param name="recycle">true: 删除到回收站; false: 彻底删除</param>
-        internal void DeleteImage(bool recycle)
+        private void DeleteImage(bool recycle)
         {
             ImageFileInfo.ImageFile imageFile = this.CurrentFile;
             if (imageFile == null)
