@@ -55,6 +55,7 @@ namespace JalteTro.ImageView
 
         public void Insert(int index, ImageFile imageFile)
         {
+            imageFile.Parent = this;
             this.imageFileList.Insert(index, imageFile);
         }
 

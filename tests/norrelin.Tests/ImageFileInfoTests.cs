@@ -23,5 +23,18 @@ namespace JalteTro.ImageView.Tests
             Assert.Single(info.imageFileList);
             Assert.Equal("1 of 1", info.Next().Value);
         }
+
+        [Fact]
+        public void InsertedFileLeavesTheListWhenDeleted()
+        {
+            string dir = Images.Folder("a.png", "b.png");
+            ImageFileInfo info = new ImageFileInfo();
+            info.Add(Path.Combine(dir, "a.png"));
+            ImageFileInfo.ImageFile imageFile = new ImageFileInfo.ImageFile(Path.Combine(dir, "b.png"));
+            info.Insert(0, imageFile);
+            Assert.True(imageFile.Delete());
+            Assert.Single(info.imageFileList);
+            Assert.Equal("1 of 1", info.Next(Path.Combine(dir, "a.png")).Value);
+        }
     }
 }
