@@ -4,7 +4,7 @@
  *   SHFileOperation: FO_DELETE with FOF_ALLOWUNDO moves each path into the recycle bin, here the
  *     freedesktop trash folder $XDG_DATA_HOME/Trash/files (default ~/.local/share/Trash/files).
  *   ShellExecute "print": hands the file to a stand-in printer, a copy in $TMPDIR/print-spool.
- * src/norrelin/norrelin.csproj builds it into libshell32.so beside the exe where not on Windows.
+ * src/ImageView/ImageView.csproj builds it into libshell32.so beside the exe where not on Windows.
  */
 #include <iconv.h>
 #include <libgen.h>
