@@ -15,18 +15,18 @@ namespace JalteTro.ImageView
         /// </summary>
         public const string AppRegistryOpenWith = @"\OpenWithProgids";
 
-        public const string AppReginsSubKey01 = "shell";
-        public const string AppReginsSubKey02 = "open";
-        public const string AppReginsSubKey03 = "command";
+        public const string AppRegistryShellKey = "shell";
+        public const string AppRegistryOpenKey = "open";
+        public const string AppRegistryCommandKey = "command";
 
         /// <summary>
         /// 应用简称
         /// </summary>
-        public const string AppReginsShortName = "ShortName";
+        public const string AppRegistryShortName = "ShortName";
 
         /// <summary>
         /// 打开方式
         /// </summary>
-        public const string AppReginsOpenValue = "OpenValue";
+        public const string AppRegistryOpenValue = "OpenValue";
     }
 }

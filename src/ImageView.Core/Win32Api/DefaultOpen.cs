@@ -13,7 +13,7 @@ namespace JalteTro.ImageView
     {
         private const string ExtValuePrefix = "ext_value_prefix";
         private const string ExtSeparator = "ext_separator";
-        private const string CommandSubKey = PathTextConst.AppReginsSubKey01 + @"\" + PathTextConst.AppReginsSubKey02 + @"\" + PathTextConst.AppReginsSubKey03;
+        private const string CommandSubKey = PathTextConst.AppRegistryShellKey + @"\" + PathTextConst.AppRegistryOpenKey + @"\" + PathTextConst.AppRegistryCommandKey;
 
         /// <summary>
         /// 写入注册表
@@ -47,14 +47,14 @@ namespace JalteTro.ImageView
                                 keyFileExt.SetValue("", PathTextConst.AppName);
                             }
                             //应用简称
-                            if (keyFileExt.GetValue(PathTextConst.AppReginsShortName) == null)
+                            if (keyFileExt.GetValue(PathTextConst.AppRegistryShortName) == null)
                             {
-                                keyFileExt.SetValue(PathTextConst.AppReginsShortName, "照片查看");
+                                keyFileExt.SetValue(PathTextConst.AppRegistryShortName, "照片查看");
                             }
                             //打开方式
-                            if (keyFileExt.GetValue(PathTextConst.AppReginsOpenValue) == null)
+                            if (keyFileExt.GetValue(PathTextConst.AppRegistryOpenValue) == null)
                             {
-                                keyFileExt.SetValue(PathTextConst.AppReginsOpenValue, extValue);
+                                keyFileExt.SetValue(PathTextConst.AppRegistryOpenValue, extValue);
                             }
                             keyFileExt.Close();
                         }
@@ -63,8 +63,8 @@ namespace JalteTro.ImageView
                             //FileExt不存在则新建
                             keyFileExt = Registry.ClassesRoot.CreateSubKey(extType);
                             keyFileExt.SetValue("", PathTextConst.AppName);
-                            keyFileExt.SetValue(PathTextConst.AppReginsShortName, "照片查看");
-                            keyFileExt.SetValue(PathTextConst.AppReginsOpenValue, extValue);
+                            keyFileExt.SetValue(PathTextConst.AppRegistryShortName, "照片查看");
+                            keyFileExt.SetValue(PathTextConst.AppRegistryOpenValue, extValue);
                             keyFileExt.Close();
                         }
 
@@ -88,10 +88,10 @@ namespace JalteTro.ImageView
 
                     //2.1 设置AppName(上文设置主键与AppName关联 FileExt ->AppName)
                     string appNamePath = $"\"{appPath}\" \"%1\"";
-                    RegistryKey mainKani = Registry.ClassesRoot.OpenSubKey(PathTextConst.AppName);
-                    if (mainKani != null)
+                    RegistryKey mainKeyApp = Registry.ClassesRoot.OpenSubKey(PathTextConst.AppName);
+                    if (mainKeyApp != null)
                     {
-                        RegistryKey childKeyApp = mainKani.OpenSubKey(CommandSubKey, true);
+                        RegistryKey childKeyApp = mainKeyApp.OpenSubKey(CommandSubKey, true);
                         if (childKeyApp != null)
                         {
                             if (childKeyApp.GetValue("") == null || childKeyApp.GetValue("").ToString() != appNamePath)
@@ -106,7 +106,7 @@ namespace JalteTro.ImageView
                         //不存在APPName
                         RegistryKey mainKey = Registry.ClassesRoot.CreateSubKey(PathTextConst.AppName);
                         mainKey.SetValue("", PathTextConst.AppName);
-                        RegistryKey childKey = mainKey.CreateSubKey(PathTextConst.AppReginsSubKey01).CreateSubKey(PathTextConst.AppReginsSubKey02).CreateSubKey(PathTextConst.AppReginsSubKey03);
+                        RegistryKey childKey = mainKey.CreateSubKey(PathTextConst.AppRegistryShellKey).CreateSubKey(PathTextConst.AppRegistryOpenKey).CreateSubKey(PathTextConst.AppRegistryCommandKey);
                         childKey.SetValue("", appNamePath);
                         childKey.Close();
                     }
