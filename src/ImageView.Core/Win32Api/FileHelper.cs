@@ -60,32 +60,32 @@ namespace JalteTro.ImageView
                 //1(文件)
                 case PathType.File:
                     {
-                        int reuslt;
+                        int result;
                         try
                         {
                             File.Delete(path);
-                            reuslt = 1;
+                            result = 1;
                         }
                         catch
                         {
-                            reuslt = 0;
+                            result = 0;
                         }
-                        return reuslt;
+                        return result;
                     }
                 //2(目录)
                 case PathType.Directory:
                     {
-                        int reuslt;
+                        int result;
                         try
                         {
                             Directory.Delete(path);
-                            reuslt = 1;
+                            result = 1;
                         }
                         catch
                         {
-                            reuslt = 0;
+                            result = 0;
                         }
-                        return reuslt;
+                        return result;
                     }
                 default:
                     return -1;
