@@ -45,8 +45,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("delete", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("delete", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -54,8 +54,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("Explain", resourceCulture);
-				return (byte[])@object;
+				object obj = ResourceManager.GetObject("Explain", resourceCulture);
+				return (byte[])obj;
 			}
 		}
 
@@ -63,8 +63,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("imageapp", resourceCulture);
-				return (global::System.Drawing.Icon)@object;
+				object obj = ResourceManager.GetObject("imageapp", resourceCulture);
+				return (global::System.Drawing.Icon)obj;
 			}
 		}
 
@@ -72,8 +72,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("leftTurn", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("leftTurn", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -81,8 +81,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("next", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("next", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -90,8 +90,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("open", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("open", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -99,8 +99,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("pictureLink", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("pictureLink", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -108,8 +108,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("print", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("print", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -117,8 +117,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("refresh", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("refresh", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -126,8 +126,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("reverse", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("reverse", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -135,8 +135,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("rightTurn", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("rightTurn", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
@@ -144,8 +144,8 @@ namespace JalteTro.ImageView.Properties
 		{
 			get
 			{
-				object @object = ResourceManager.GetObject("save", resourceCulture);
-				return (global::System.Drawing.Bitmap)@object;
+				object obj = ResourceManager.GetObject("save", resourceCulture);
+				return (global::System.Drawing.Bitmap)obj;
 			}
 		}
 
