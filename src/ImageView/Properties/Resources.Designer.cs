@@ -1,9 +1,6 @@
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Reflection;
-
-[assembly: AssemblyVersion("1.0.0.1")]
 
 namespace JalteTro.ImageView.Properties
 {
